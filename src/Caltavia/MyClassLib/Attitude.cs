@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum ValueRange{
+    NONE,
+    PERFECT,
+    LUCKY,
+    CLOSE,
+    TOO_BAD,
+}
