@@ -5,7 +5,7 @@ using Xunit;
 
 public class GameTests
 {
-    // Touches _offset off a target above 0, away from its nearer end.
+    // Stops _offset off a target below 1000, away from its nearer end, plus a half.
     static MainGame PlayTo(int _offset)
     {
         MainGame game = Program.BuildScene();
@@ -13,12 +13,12 @@ public class GameTests
         {
             game.RestartGame();
         }
-        while (game.m_targetTextBox.text == "0");
+        while (game.m_targetTextBox.text == "1000");
         int target = int.Parse(game.m_targetTextBox.text);
         Program.RunFrame(game, 3.5f, null);
-        for (int i = 0; i < (target < 500 ? target + _offset : target - _offset); i++)
+        for (int i = 0; i <= 2 * (target < 500 ? target + _offset : target - _offset); i++)
         {
-            Program.RunFrame(game, 0.002f, null);
+            Program.RunFrame(game, 0.001f, null);
         }
         Program.RunFrame(game, 0, "");
         return game;

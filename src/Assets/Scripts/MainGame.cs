@@ -132,13 +132,13 @@ public class MainGame : MonoBehaviour
 
     ValueRange GetRange()
     {
-        if(m_value == m_target)
+        if((int)m_value == m_target)
             return ValueRange.PERFECT;
         if(m_value >= m_target)
         {
-            if (m_value <= m_target + 5)
+            if ((int)m_value <= m_target + 5)
                 return ValueRange.LUCKY;
-            if (m_value <= m_target + 20)
+            if ((int)m_value <= m_target + 20)
                 return ValueRange.CLOSE;
         }
         else if(m_value <= m_target)
